@@ -20,7 +20,7 @@ namespace NnChkUpg
             {
 
                 string fájl = "ZARAS.INF";
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://ftp.updates.example/" + "/" + fájl);
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create((Environment.GetEnvironmentVariable("NNCHKUPG_FTP") ?? "ftp://ftp.updates.example/") + "/" + fájl);
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
                 request.Credentials = new NetworkCredential("guest@updates.example", "<FTP_PASSWORD>");
 
