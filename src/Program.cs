@@ -16,6 +16,7 @@ namespace NnChkUpg
 
             // Any failure (network, login, missing local file) is swallowed, so the user sees
             // nothing unless both files were read and differ.
+            FtpWebResponse response = null;
             try
             {
 
@@ -25,7 +26,7 @@ namespace NnChkUpg
                 request.Credentials = new NetworkCredential("guest@updates.example", "<FTP_PASSWORD>");
 
 
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                response = (FtpWebResponse)request.GetResponse();
                 StreamReader sr = new StreamReader(response.GetResponseStream());
 
                 string fájlFTPban;
@@ -48,12 +49,15 @@ namespace NnChkUpg
                 }
 
                 sr.Close();
-                response.Close();
                
             }
 
             catch {
 
+            }
+            finally
+            {
+                try { if (response != null) response.Close(); } catch { }
             }
         }
     }
